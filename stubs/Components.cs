@@ -4,10 +4,9 @@ namespace UnityEngine {
 
 	public class Rigidbody : Component {
 		public Vector3 velocity;
-		public float mass = 1;
 		internal Vector3 force;
 
-		// The force is applied over the next physics step.
+		// The force moves a body of mass 1 over the next physics step.
 		public void AddForce (Vector3 force) { this.force = this.force + force; }
 	}
 

@@ -156,18 +156,13 @@ namespace UnityEngine {
 		public virtual Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
-		public void SendMessage (string methodName) { gameObject.SendMessage (methodName); }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Rigidbody2D rigidbody2D { get { return gameObject.rigidbody2D; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
-		public Camera camera { get { return gameObject.camera; } }
 	}
 
-	public class Behaviour : Component {
-	}
-
-	public class MonoBehaviour : Behaviour {
+	public class MonoBehaviour : Component {
 	}
 
 	// Position, rotation and scale; a child's position follows its parent's.
