@@ -154,7 +154,7 @@ namespace UnityEngine {
 		}
 
 		public virtual Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Rigidbody2D rigidbody2D { get { return gameObject.rigidbody2D; } }
