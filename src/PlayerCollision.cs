@@ -28,9 +28,9 @@ public class PlayerCollision : MonoBehaviour {
 			Destroy(exp, 3);
 			Debug.Log("gae over");
 			
-			gameOverTime = Time.time;
+			GameControl.control.gameOverTime = Time.time;
 			
-			isGameOver = true;
+			GameControl.control.isGameOver = true;
 		}
 	}
 }

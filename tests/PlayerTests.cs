@@ -99,6 +99,8 @@ public class PlayerTests {
 		old.transform.position = new Vector3 (4, 4, -1);
 		Play.Spawn (Play.heli, 4, 4);
 		Engine.Frame ();
-		Assert.Equal (0, Application.loadedLevel);
+		Assert.True (old == null);
+		Engine.Run (3.1f);
+		Assert.Equal (1, Application.loadedLevel);
 	}
 }
