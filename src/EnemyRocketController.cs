@@ -86,16 +86,15 @@ public class EnemyRocketController : MonoBehaviour {
 			if (xtmp > 0) {
 				// lastAngle is kept so the rocket can hold its heading after the player
 				// disappears.
-				agnletmp = 57.29578f * Mathf.Atan (ytmp / xtmp);
+				agnletmp = Mathf.Rad2Deg * Mathf.Atan (ytmp / xtmp);
 				lastAngle = -1 * agnletmp;
 				transform.eulerAngles = new Vector3 (-1 * agnletmp, 90, 90);
 			} else if ((xtmp < 0) && (ytmp < 0)) {
-				//57.29578 - this is degrees per 1 radian -> one radian = 57.29578f
-				agnletmp = 57.29578f * Mathf.Atan (xtmp / ytmp);
+				agnletmp = Mathf.Rad2Deg * Mathf.Atan (xtmp / ytmp);
 				lastAngle = 90 + agnletmp;
 				transform.eulerAngles = new Vector3 (90 + agnletmp, 90, 90);
 			} else if ((xtmp < 0) && (ytmp > 0)) {
-				agnletmp = 57.29578f * Mathf.Atan (xtmp / ytmp);
+				agnletmp = Mathf.Rad2Deg * Mathf.Atan (xtmp / ytmp);
 				lastAngle = agnletmp - 90;
 				transform.eulerAngles = new Vector3 (agnletmp - 90, 90, 90);
 			}
@@ -104,10 +103,9 @@ public class EnemyRocketController : MonoBehaviour {
 			float x_tmp = 0; 
 			float y_tmp = 0;
 
-			// 0.017453292 converts degrees to radians; the target lies 10 units ahead along
-			// lastAngle.
-			x_tmp = transform.position.x - Mathf.Cos (0.017453292f * lastAngle) * 10;
-			y_tmp = transform.position.y + Mathf.Sin (0.017453292f * lastAngle) * 10;
+			// The target lies 10 units ahead along lastAngle.
+			x_tmp = transform.position.x - Mathf.Cos (Mathf.Deg2Rad * lastAngle) * 10;
+			y_tmp = transform.position.y + Mathf.Sin (Mathf.Deg2Rad * lastAngle) * 10;
 
 			// moving as rocket
 			Vector3 lastPosition = new Vector3 (x_tmp, y_tmp, -1.0f);
@@ -133,7 +131,7 @@ public class EnemyRocketController : MonoBehaviour {
 
 		// Skips the angle when X did not change between frames, avoiding division by zero.
 		if (xtmp != 0) {
-			float agnletmp = 57.29578f * Mathf.Atan (ytmp / xtmp);
+			float agnletmp = Mathf.Rad2Deg * Mathf.Atan (ytmp / xtmp);
 			transform.eulerAngles = new Vector3 (-1 * agnletmp, 90, 0);
 		}
 	}

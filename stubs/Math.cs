@@ -59,6 +59,9 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
+		public const float Deg2Rad = (float)(System.Math.PI / 180);
+		public const float Rad2Deg = (float)(180 / System.Math.PI);
+
 		public static float Atan (float f) { return (float)System.Math.Atan (f); }
 		public static float Sin (float f) { return (float)System.Math.Sin (f); }
 		public static float Cos (float f) { return (float)System.Math.Cos (f); }
