@@ -54,14 +54,14 @@ public class EnemyRocketController : MonoBehaviour {
 		// later.
 		if (startWithoutPlayer) {
 			// moving as parabel
-			MoveAsfParabel ();
+			MoveAsParabel ();
 
 		} else if (isAI) {
 			//moving as AI
 			MoveAsAI ();
 		} else {
 			//moving as a parabel
-			MoveAsfParabel ();	
+			MoveAsParabel ();	
 		}
 
 
@@ -80,23 +80,23 @@ public class EnemyRocketController : MonoBehaviour {
 
 			float xtmp = transform.position.x - player.transform.position.x;
 			float ytmp = transform.position.y - player.transform.position.y;
-			float agnletmp = 0;
+			float angletmp = 0;
 
 			// rotation for distance in the X axis
 			if (xtmp > 0) {
 				// lastAngle is kept so the rocket can hold its heading after the player
 				// disappears.
-				agnletmp = Mathf.Rad2Deg * Mathf.Atan (ytmp / xtmp);
-				lastAngle = -1 * agnletmp;
-				transform.eulerAngles = new Vector3 (-1 * agnletmp, 90, 90);
+				angletmp = Mathf.Rad2Deg * Mathf.Atan (ytmp / xtmp);
+				lastAngle = -1 * angletmp;
+				transform.eulerAngles = new Vector3 (-1 * angletmp, 90, 90);
 			} else if ((xtmp < 0) && (ytmp < 0)) {
-				agnletmp = Mathf.Rad2Deg * Mathf.Atan (xtmp / ytmp);
-				lastAngle = 90 + agnletmp;
-				transform.eulerAngles = new Vector3 (90 + agnletmp, 90, 90);
+				angletmp = Mathf.Rad2Deg * Mathf.Atan (xtmp / ytmp);
+				lastAngle = 90 + angletmp;
+				transform.eulerAngles = new Vector3 (90 + angletmp, 90, 90);
 			} else if ((xtmp < 0) && (ytmp > 0)) {
-				agnletmp = Mathf.Rad2Deg * Mathf.Atan (xtmp / ytmp);
-				lastAngle = agnletmp - 90;
-				transform.eulerAngles = new Vector3 (agnletmp - 90, 90, 90);
+				angletmp = Mathf.Rad2Deg * Mathf.Atan (xtmp / ytmp);
+				lastAngle = angletmp - 90;
+				transform.eulerAngles = new Vector3 (angletmp - 90, 90, 90);
 			}
 		} else {
 
@@ -108,14 +108,14 @@ public class EnemyRocketController : MonoBehaviour {
 			y_tmp = transform.position.y + Mathf.Sin (Mathf.Deg2Rad * lastAngle) * 10;
 
 			// moving as rocket
-			Vector3 lastPosition = new Vector3 (x_tmp, y_tmp, -1.0f);
+			Vector3 targetPosition = new Vector3 (x_tmp, y_tmp, -1.0f);
 			float step = velocity * Time.deltaTime;
-			transform.position = Vector3.MoveTowards (transform.position, lastPosition, step);
+			transform.position = Vector3.MoveTowards (transform.position, targetPosition, step);
 			transform.eulerAngles = new Vector3 (lastAngle, 90, 90);
 		}
 	}
 
-	private void MoveAsfParabel () {
+	private void MoveAsParabel () {
 		// moving as parabela
 		float time = Time.time - startTime;
 		float newX = velocityX * time;
@@ -131,8 +131,8 @@ public class EnemyRocketController : MonoBehaviour {
 
 		// Skips the angle when X did not change between frames, avoiding division by zero.
 		if (xtmp != 0) {
-			float agnletmp = Mathf.Rad2Deg * Mathf.Atan (ytmp / xtmp);
-			transform.eulerAngles = new Vector3 (-1 * agnletmp, 90, 0);
+			float angletmp = Mathf.Rad2Deg * Mathf.Atan (ytmp / xtmp);
+			transform.eulerAngles = new Vector3 (-1 * angletmp, 90, 0);
 		}
 	}
 
