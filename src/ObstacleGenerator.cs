@@ -291,9 +291,9 @@ public class ObstacleGenerator : MonoBehaviour {
 				y = Random.Range(bottomRange, topRange);
 				vel = Random.Range(2f, 2f);
 				if(enemyRocket != null) {
-					EnemyRocketController ermk2 = (EnemyRocketController) Instantiate(enemyRocket, new Vector3(transform.position.x, y, -1), enemyRocket.transform.rotation);
-					ermk2.isAI = true;
-					ermk2.velocity = vel;
+					EnemyRocketController enemyR = (EnemyRocketController) Instantiate(enemyRocket, new Vector3(transform.position.x, y, -1), enemyRocket.transform.rotation);
+					enemyR.isAI = true;
+					enemyR.velocity = vel;
 					
 				}
 				
@@ -327,9 +327,9 @@ public class ObstacleGenerator : MonoBehaviour {
 				y = Random.Range(bottomRange, topRange);
 				vel = Random.Range(2f, 2f);
 				if(enemyRocket != null) {
-					EnemyRocketController ermk2 = (EnemyRocketController) Instantiate(enemyRocket, new Vector3(transform.position.x, y, -1), enemyRocket.transform.rotation);
-					ermk2.isAI = true;
-					ermk2.velocity = vel;
+					EnemyRocketController enemyR = (EnemyRocketController) Instantiate(enemyRocket, new Vector3(transform.position.x, y, -1), enemyRocket.transform.rotation);
+					enemyR.isAI = true;
+					enemyR.velocity = vel;
 					
 				}
 			
@@ -366,20 +366,20 @@ public class ObstacleGenerator : MonoBehaviour {
 				y = Random.Range(bottomRange, topRange);
 				vel = Random.Range(2f, 2f);
 				if(enemyRocket != null) {
-					EnemyRocketController ermk2 = (EnemyRocketController) Instantiate(enemyRocket, new Vector3(transform.position.x, y, -1), enemyRocket.transform.rotation);
-					ermk2.isAI = true;
-					ermk2.velocity = vel;
+					EnemyRocketController enemyR = (EnemyRocketController) Instantiate(enemyRocket, new Vector3(transform.position.x, y, -1), enemyRocket.transform.rotation);
+					enemyR.isAI = true;
+					enemyR.velocity = vel;
 					
 				}			
 
 				y = Random.Range(bottomRange, topRange);
 				vel = Random.Range(0f, 2f);
 				if(enemyHelicopter != null) {
-					EnemyHeliController ehr = (EnemyHeliController)Instantiate(enemyHelicopter, transform.position + new Vector3(0, y, 0), enemyHelicopter.transform.rotation);
-					ehr.DirectionToLeft = true;
-					ehr.isHeliAI = true;
-					ehr.useRadar = true;
-					ehr.rigidbody.velocity = new Vector3(-5 - vel, 0, 0);
+					EnemyHeliController enemy = (EnemyHeliController)Instantiate(enemyHelicopter, transform.position + new Vector3(0, y, 0), enemyHelicopter.transform.rotation);
+					enemy.DirectionToLeft = true;
+					enemy.isHeliAI = true;
+					enemy.useRadar = true;
+					enemy.rigidbody.velocity = new Vector3(-5 - vel, 0, 0);
 				}				
 				
 			break;	
@@ -389,11 +389,11 @@ public class ObstacleGenerator : MonoBehaviour {
 				y = Random.Range(bottomRange, topRange);
 				vel = Random.Range(0f, 2f);
 				if(enemyHelicopter != null) {
-					EnemyHeliController ehr = (EnemyHeliController)Instantiate(enemyHelicopter, transform.position + new Vector3(0, y, 0), enemyHelicopter.transform.rotation);
-					ehr.DirectionToLeft = true;
-					ehr.isHeliAI = true;
-					ehr.useRadar = true;
-					ehr.rigidbody.velocity = new Vector3(-5 - vel, 0, 0);
+					EnemyHeliController enemy = (EnemyHeliController)Instantiate(enemyHelicopter, transform.position + new Vector3(0, y, 0), enemyHelicopter.transform.rotation);
+					enemy.DirectionToLeft = true;
+					enemy.isHeliAI = true;
+					enemy.useRadar = true;
+					enemy.rigidbody.velocity = new Vector3(-5 - vel, 0, 0);
 				}								
 				
 				y = Random.Range(bottomRange, topRange);
@@ -427,9 +427,9 @@ public class ObstacleGenerator : MonoBehaviour {
 				y = Random.Range(bottomRange, topRange);
 				vel = Random.Range(2f, 2f);
 				if(enemyRocket != null) {
-					EnemyRocketController ermk2 = (EnemyRocketController) Instantiate(enemyRocket, new Vector3(transform.position.x, y, -1), enemyRocket.transform.rotation);
-					ermk2.isAI = true;
-					ermk2.velocity = vel;
+					EnemyRocketController enemyR = (EnemyRocketController) Instantiate(enemyRocket, new Vector3(transform.position.x, y, -1), enemyRocket.transform.rotation);
+					enemyR.isAI = true;
+					enemyR.velocity = vel;
 					
 				}			
 

@@ -12,11 +12,11 @@ public class buttonFire : MonoBehaviour {
 	void Start () {
 
 			// The square side is 8% of screen width, e.g. 77 pixels on a 960-wide screen.
-			float bntWidth = Screen.width * 0.08f;
+			float btnWidth = Screen.width * 0.08f;
 		
 		if (isLeftButton == true) {
 
-			transform.guiTexture.pixelInset = new Rect(6, 6, bntWidth, bntWidth);
+			transform.guiTexture.pixelInset = new Rect(6, 6, btnWidth, btnWidth);
 			
 			transform.guiTexture.texture = normalTexture;
 
@@ -24,7 +24,7 @@ public class buttonFire : MonoBehaviour {
 
 
 			// Mirrors the left button with a 6-pixel margin from the right edge.
-			transform.guiTexture.pixelInset = new Rect(Screen.width - bntWidth - 6, 6, bntWidth, bntWidth);
+			transform.guiTexture.pixelInset = new Rect(Screen.width - btnWidth - 6, 6, btnWidth, btnWidth);
 			
 			transform.guiTexture.texture = normalTexture;
 				
