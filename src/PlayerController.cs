@@ -128,6 +128,6 @@ public class PlayerController : MonoBehaviour {
 	
 	public void Move(float x, float y) {
 
-        transform.rigidbody.velocity = (Vector3) new Vector2(x, y);
+		transform.rigidbody.velocity = new Vector2(x, y);
 	}
 }
